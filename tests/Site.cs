@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Text.RegularExpressions;
-using System.Web;
+using System.Net;
 using Npgsql;
 using Xunit;
 
@@ -69,7 +69,7 @@ namespace RMSSSWeb.Tests
             }
             foreach (Match m in Regex.Matches(Html, @"<textarea\b([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
             {
-                fields[Attr(m.Groups[1].Value, "name")] = HttpUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
+                fields[Attr(m.Groups[1].Value, "name")] = WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'));
             }
             return fields;
         }
@@ -77,7 +77,7 @@ namespace RMSSSWeb.Tests
         private static string Attr(string tag, string name)
         {
             Match m = Regex.Match(tag, @"\s" + name + "=\"([^\"]*)\"");
-            return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : null;
+            return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
         }
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace RMSSSWeb.Tests
         {
             Match m = Regex.Match(Html, "id=\"[^\"]*" + idEnd + "\"[^>]*>([^<]*)<");
             Assert.True(m.Success, "no element " + idEnd + " in\n" + Html);
-            return HttpUtility.HtmlDecode(m.Groups[1].Value);
+            return WebUtility.HtmlDecode(m.Groups[1].Value);
         }
     }
 

@@ -77,7 +77,7 @@ namespace RMSSSWeb.SleepLogManager
                 // request there, so the parsing below is never reached in that case.
                 if (Request.QueryString["sl_id"] == null)
                 {
-                    Response.Redirect("sleepLogManager.aspx");
+                    Response.Redirect("SleepLogManager.aspx");
                 }
                 string strSl_id = Request.QueryString["sl_id"];
                 if (string.IsNullOrEmpty(strSl_id))

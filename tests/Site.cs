@@ -131,6 +131,16 @@ namespace RMSSSWeb.Tests
         }
 
         /// <summary>
+        /// The postback name of a control in the grid or repeater row that contains the marker.
+        /// </summary>
+        public string Row(string grid, string marker, string control)
+        {
+            Match row = Regex.Matches(Html, "<tr.*?</tr>", RegexOptions.Singleline).Cast<Match>().FirstOrDefault(r => r.Value.Contains(marker));
+            Assert.True(row != null, "no row with " + marker + " in\n" + Html);
+            return grid + "$" + Regex.Match(row.Value, Regex.Escape(grid) + "\\$(ctl\\d+)\\$").Groups[1].Value + "$" + control;
+        }
+
+        /// <summary>
         /// The text inside the element whose id ends with the given id.
         /// </summary>
         public string Text(string idEnd)

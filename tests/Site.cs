@@ -23,6 +23,8 @@ namespace RMSSSWeb.Tests
         public Uri Url;
         public string Html;
         public string ContentType;
+        public string Disposition;
+        public byte[] Body;
 
         public static WebPage Open(string path)
         {
@@ -36,7 +38,9 @@ namespace RMSSSWeb.Tests
             {
                 Url = response.RequestMessage.RequestUri,
                 Html = response.Content.ReadAsStringAsync().Result,
-                ContentType = response.Content.Headers.ContentType == null ? "" : response.Content.Headers.ContentType.MediaType
+                ContentType = response.Content.Headers.ContentType == null ? "" : response.Content.Headers.ContentType.MediaType,
+                Disposition = string.Join(";", response.Content.Headers.TryGetValues("Content-Disposition", out var d) ? d : new string[0]),
+                Body = response.Content.ReadAsByteArrayAsync().Result
             };
             Assert.True(response.IsSuccessStatusCode, (int)response.StatusCode + " " + page.Url + "\n" + page.Html);
             return page;

@@ -42,6 +42,7 @@ namespace RMSSSWeb.SleepDeviceApply
         public void BindGridView()
         {
             int RecordCount = 0;
+            this.anpUserPage.PageSize = int.Parse(this.ddlPageSize.SelectedValue);
             // The pager's index is 1-based while the service takes a 0-based page, hence the minus
             // one.
             List<Users> list = userMgr.SelectUsers(this.txtName.Text.Trim(), -1,

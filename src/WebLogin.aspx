@@ -21,8 +21,8 @@
         <p><asp:Label ID="lbVerifyCode" runat="server" Text="验证码：" /><asp:TextBox ID="txtVerifyCode" runat="server" /></p>
         <p><asp:Label ID="lbRemberUser" runat="server" Text="" /><asp:Label ID="lbErrMsg" runat="server" ForeColor="Red" /></p>
         <asp:HiddenField ID="hdPassSalt" runat="server" />
-        <asp:ImageButton ID="ibtnLogin" runat="server" ImageUrl="~/images/login.gif" AlternateText="登录" PostBackUrl="~/WebDefault.aspx" />
-        <asp:ImageButton ID="ibtnLogout" runat="server" ImageUrl="~/images/reset.gif" AlternateText="重置" />
+        <asp:ImageButton ID="ibtnLogin" runat="server" ImageUrl="~/images/login.gif" AlternateText="登录" CssClass="imageButton" PostBackUrl="~/WebDefault.aspx" />
+        <asp:ImageButton ID="ibtnLogout" runat="server" ImageUrl="~/images/reset.gif" AlternateText="重置" CssClass="imageButton" />
     </div>
     </form>
 </body>

@@ -131,7 +131,7 @@ namespace Lorbevel.RMSSS.Entity
         /// <summary>
         /// 患者状态名称，下标为状态值（0 为未选择）
         /// </summary>
-        public static readonly string[] StateNames = { "", "未治疗", "治疗中", "已治愈" };
+        private static readonly string[] StateNames = { "", "未治疗", "治疗中", "已治愈" };
 
         public int Sbb_id { get; set; }
         public int Uid { get; set; }

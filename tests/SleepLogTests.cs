@@ -33,9 +33,7 @@ namespace RMSSSWeb.Tests
         /// </summary>
         private static string Item(WebPage page, int slId, string control)
         {
-            Match m = Regex.Match(page.Html, "name=\"repInfo\\$(ctl\\d+)\\$hfValue\" value=\"" + slId + "\"");
-            Assert.True(m.Success, "no item for " + slId);
-            return "repInfo$" + m.Groups[1].Value + "$" + control;
+            return page.Row("repInfo", "value=\"" + slId + "\" />", control);
         }
 
         private static int Items(WebPage page)

@@ -22,9 +22,7 @@ namespace RMSSSWeb.Tests
         /// </summary>
         private static string Row(WebPage page, int uid, string control)
         {
-            Match m = Regex.Match(page.Html, "id=\"gvUserList_(ctl\\d+)_lbl_ID_\\d+\">" + uid + "<");
-            Assert.True(m.Success, "no row for " + uid);
-            return "gvUserList$" + m.Groups[1].Value + "$" + control;
+            return page.Row("gvUserList", "\">" + uid + "</span>", control);
         }
 
         private static int Members(int uid)

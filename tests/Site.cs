@@ -22,7 +22,6 @@ namespace RMSSSWeb.Tests
 
         public Uri Url;
         public string Html;
-        public string ContentType;
         public string Disposition;
         public byte[] Body;
 
@@ -38,7 +37,6 @@ namespace RMSSSWeb.Tests
             {
                 Url = response.RequestMessage.RequestUri,
                 Html = response.Content.ReadAsStringAsync().Result,
-                ContentType = response.Content.Headers.ContentType == null ? "" : response.Content.Headers.ContentType.MediaType,
                 Disposition = string.Join(";", response.Content.Headers.TryGetValues("Content-Disposition", out var d) ? d : new string[0]),
                 Body = response.Content.ReadAsByteArrayAsync().Result
             };
@@ -122,16 +120,6 @@ namespace RMSSSWeb.Tests
         public WebPage PostBack(string target, string argument, params string[] pairs)
         {
             return Post(null, pairs.Concat(new[] { "__EVENTTARGET", target, "__EVENTARGUMENT", argument }).ToArray());
-        }
-
-        /// <summary>
-        /// The postback target (name) of the link whose id ends with the given id, taken from its href.
-        /// </summary>
-        public string LinkTarget(string idEnd)
-        {
-            Match m = Regex.Match(Html, "<a id=\"[^\"]*" + idEnd + "\"[^>]*href=\"javascript:__doPostBack\\(&#39;([^&]*)&#39;|<a id=\"[^\"]*" + idEnd + "\"[^>]*href=\"javascript:__doPostBack\\('([^']*)'");
-            Assert.True(m.Success, "no link " + idEnd + " in\n" + Html);
-            return m.Groups[1].Success && m.Groups[1].Value != "" ? m.Groups[1].Value : m.Groups[2].Value;
         }
 
         /// <summary>

@@ -55,12 +55,14 @@ namespace Lorbevel.RMSSS.Service
         public static List<T> List<T>(string sql, params object[] values) where T : new()
         {
             List<T> list = new List<T>();
-            foreach (DataRow row in Query(sql, values).Rows)
+            DataTable dt = Query(sql, values);
+            var props = typeof(T).GetProperties().Where(p => p.CanWrite && dt.Columns.Contains(p.Name)).ToArray();
+            foreach (DataRow row in dt.Rows)
             {
                 T item = new T();
-                foreach (var p in typeof(T).GetProperties().Where(p => p.CanWrite))
+                foreach (var p in props)
                 {
-                    if (row.Table.Columns.Contains(p.Name) && row[p.Name] != DBNull.Value)
+                    if (row[p.Name] != DBNull.Value)
                     {
                         p.SetValue(item, Convert.ChangeType(row[p.Name], p.PropertyType));
                     }

@@ -76,8 +76,10 @@ namespace RMSSSWeb.Tests
             Patient(woman, 2);
             WebPage page = WebPage.Open("SleepBreathBreakMgr/SleepBreathBreakList.aspx").Click("btnSearch", "txtName", name);
             Assert.Equal(10, Rows(page, "\\$hfId\""));
-            Assert.Equal(2, Rows(page.PostBack("AspNetPager1", "2"), "\\$hfId\""));
-            Assert.Equal(1, Rows(page.Click("btnSearch", "ddlSex", "女"), "\\$hfId\""));
+            WebPage second = page.PostBack("AspNetPager1", "2");
+            Assert.Equal(2, Rows(second, "\\$hfId\""));
+            Assert.Equal(1, Rows(second.Click("btnSearch", "ddlSex", "女"), "\\$hfId\""));
+            Assert.Equal(12, Rows(second.PostBack("ddlPageSize", "", "ddlPageSize", "20"), "\\$hfId\""));
             Assert.Equal(1, Rows(page.Click("btnSearch", "ddlStateSelect", "2"), "\\$hfId\""));
             Assert.Equal(4, Rows(page.Click("btnSearch", "txtCreateTimeStart", "2026-08-02", "txtCreateTimeEnd", "2026-08-02"), "\\$hfId\""));
             Assert.Contains("id=\"divNoData\"", page.Click("btnSearch", "txtName", name + "无").Html);

@@ -132,6 +132,7 @@ namespace RMSSSWeb.SleepAnalysis
 
         protected void btnselect_Click(object sender, EventArgs e)
         {
+            AnalysisPage.CurrentPageIndex = 0;
             if (ddlWhich.SelectedValue == "1")
             {
                 GetAllAnalysis();

@@ -126,6 +126,7 @@ namespace RMSSSWeb.SleepBreathBreakMgr
         /// </summary>
         protected void ddlPageSize_SelectedIndexChanged(object sender, EventArgs e)
         {
+            AspNetPager1.CurrentPageIndex = 0;
             InitialData();
         }
         /// <summary>
@@ -133,6 +134,7 @@ namespace RMSSSWeb.SleepBreathBreakMgr
         /// </summary>
         protected void btnSearch_Click(object sender, EventArgs e)
         {
+            AspNetPager1.CurrentPageIndex = 0;
             InitialData();
         }
         /// <summary>

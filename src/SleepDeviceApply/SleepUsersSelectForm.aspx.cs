@@ -56,6 +56,7 @@ namespace RMSSSWeb.SleepDeviceApply
 
         protected void btnSearch_Click1(object sender, EventArgs e)
         {
+            this.anpUserPage.CurrentPageIndex = 0;
             BindGridView();
         }
 

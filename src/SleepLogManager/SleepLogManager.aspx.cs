@@ -118,6 +118,7 @@ namespace RMSSSWeb.SleepLogManager
         #region--搜索按钮事件--
         protected void btnSearch_Click(object sender, EventArgs e)
         {
+            AspNetPager1.CurrentPageIndex = 0;
             InitialData();
         }
         #endregion
@@ -169,6 +170,7 @@ namespace RMSSSWeb.SleepLogManager
 
         protected void ddlPageSize_SelectedIndexChanged(object sender, EventArgs e)
         {
+            AspNetPager1.CurrentPageIndex = 0;
             InitialData();
         }
 

@@ -100,6 +100,7 @@ namespace RMSSSWeb.SleepLogManager
         //筛选
         protected void btnselect_Click(object sender, EventArgs e)
         {
+            OsqePage.CurrentPageIndex = 0;
             DataShow();
         }
 

@@ -173,6 +173,7 @@ namespace RMSSSWeb.SleepUserManager
 
         protected void btnSearch_Click(object sender, EventArgs e)
         {
+            anpUserPage.CurrentPageIndex = 0;
             InitialPostData();
             InitialData();
         }
@@ -341,6 +342,7 @@ namespace RMSSSWeb.SleepUserManager
 
         protected void ddlPageSize_SelectedIndexChanged(object sender, EventArgs e)
         {
+            anpUserPage.CurrentPageIndex = 0;
             InitialPostData();
             InitialData();
         }

@@ -113,7 +113,10 @@ namespace RMSSSWeb.Tests
             Assert.Contains("'13800000000", current);
             WebPage all = page.Click("btnImport", "radCurrent", null, "scope", "radAll");
             Assert.Contains("SleepBreathBreak.xls", all.Disposition);
-            Assert.Contains("<td>用户ID</td><td style='width:180px;'>姓名</td>".Replace("<td>", "<td style='width:180px;'>"), all.Html);
+            string charset = Regex.Match(Encoding.ASCII.GetString(all.Body), "charset=([\\w-]+)>").Groups[1].Value;
+            all.Html = Encoding.GetEncoding(charset).GetString(all.Body);
+            Assert.Contains("<td>用户ID</td><td>姓名</td><td>性别</td><td>年龄</td><td>患者状态</td><td>电话号码</td>".Replace("<td>", "<td style='width:180px;'>"), all.Html);
+            Assert.Equal(11, Rows(all, "<td>" + name + "\\d+</td><td>男</td>"));
             Assert.Equal(11, Rows(all, "<td>治疗中</td><td>13800000000</td>"));
         }
     }

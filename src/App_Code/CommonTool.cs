@@ -137,7 +137,7 @@ namespace RMSSSWeb.App_Code
         {
             HttpResponse resp;
             resp = page.Response;
-            resp.ContentEncoding = Encoding.Default;
+            resp.ContentEncoding = Encoding.GetEncoding("gb2312");
             resp.ContentType = "application/ms-excel;charset=UTF-8";
             resp.AppendHeader("Content-Disposition", "attachment;filename=" + "\"" + HttpUtility.UrlEncode(FileName, Encoding.UTF8) + "\"");
             string outputStr = "";
@@ -211,7 +211,7 @@ namespace RMSSSWeb.App_Code
         {
             HttpResponse resp;
             resp = page.Response;
-            resp.ContentEncoding = Encoding.Default;
+            resp.ContentEncoding = Encoding.GetEncoding("gb2312");
             resp.ContentType = "application/ms-excel;charset=UTF-8";
             resp.AppendHeader("Content-Disposition", "attachment;filename=" + "\"" + HttpUtility.UrlEncode(FileName, Encoding.UTF8) + "\"");
             resp.Write("<meta http-equiv=Content-Type content=text/html;charset=gb2312>");

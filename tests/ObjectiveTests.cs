@@ -65,6 +65,7 @@ namespace RMSSSWeb.Tests
             Assert.Contains("txtScoreC", byScore.Html);
             Assert.Equal(2, Rows(byScore.Click("btnselect", "txtScoreC", "900", "txtScoreD", "910")));
             Assert.Contains("共" + all + "条", byScore.Click("btnselect", "txtScoreC", "900").Html);
+            Assert.Contains("共" + all + "条", byScore.Click("btnselect", "txtScoreC", "九百", "txtScoreD", "910").Html);
         }
 
         [Fact]

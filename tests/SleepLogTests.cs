@@ -57,6 +57,7 @@ namespace RMSSSWeb.Tests
             Assert.Equal(1, Items(Search(name, "ddlSex", "女")));
             Assert.Equal(11, Items(Search(name, "txtUid", man.ToString(), "ddlPageSize", "20")));
             Assert.Equal(4, Items(Search(name, "txtCreateTimeStart", "2026-05-02", "txtCreateTimeEnd", "2026-05-02")));
+            Assert.Contains("共12条", Search(name, "txtCreateTimeStart", "不是日期", "txtCreateTimeEnd", "2026-05-02").Html);
             WebPage none = Search(name + "无");
             Assert.Contains("id=\"divNoData\"", none.Html);
             WebPage reset = page.Click("btnReset");

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
@@ -34,7 +35,7 @@ namespace RMSSSWeb.Tests
         public void ListSearchesHeadUsersAndPages()
         {
             string name = Db.UniqueName("列");
-            int woman = Db.User(name, "女", createTime: "2026-02-01 10:00");
+            int woman = Db.User(name, "女", createTime: "2026-02-01 15:00");
             for (int i = 0; i < 10; i++)
             {
                 Db.User(name, createTime: "2026-02-03 10:00");
@@ -43,12 +44,14 @@ namespace RMSSSWeb.Tests
             WebPage page = Search(name);
             Assert.Equal(10, Regex.Matches(page.Html, "_lbl_ID_\\d+\"").Count);
             Assert.Contains("共11条", page.Html);
+            Assert.Contains("2026/02/01 15:00", page.Html);
             page = page.PostBack("anpUserPage", "2");
             Assert.Equal(1, Regex.Matches(page.Html, "_lbl_ID_\\d+\"").Count);
 
             Assert.Contains(">" + woman + "<", Search(name, "ddlSex", "女").Html);
             Assert.Equal(1, Regex.Matches(Search(name, "txtCreateTimeStart", "2026-01-31", "txtCreateTimeEnd", "2026-02-01").Html, "_lbl_ID_\\d+\"").Count);
             Assert.Equal(1, Regex.Matches(Search(name, "txtUid", woman.ToString()).Html, "_lbl_ID_\\d+\"").Count);
+            Assert.Contains("共11条", Search(name, "txtCreateTimeStart", "不是日期", "txtCreateTimeEnd", "2026-02-01").Html);
         }
 
         [Fact]
@@ -59,9 +62,9 @@ namespace RMSSSWeb.Tests
             Assert.Contains("新增主用户信息", form.Html);
             Assert.Contains("url_back_data=%e6%9f%90,,,,1,20", form.Html);
             WebPage done = form.Click("btnConfirm", "txtName", name, "txtAge", "35", "rblSex", "女", "selD_DrinkDo", "A",
-                "txtD_DrinkTime", "5", "selD_DrinkNow", "B", "txtNoDrinkTime", "2", "rblD_DrinkMark", "F", "txtD_DrinkMarkOther", "药酒");
+                "txtD_DrinkTime", "5", "selD_DrinkNow", "B", "txtNoDrinkTime", "2", "rblD_DrinkMark", "F", "txtD_DrinkMarkOther", "药酒", "selP_SportDo", "A");
             Assert.Contains("操作成功", done.Html);
-            Assert.Equal("B,2|F,药酒|1|0", Db.Scalar("SELECT d_drinknow || '|' || d_drinkmark || '|' || utype || '|' || parent_id FROM users WHERE name = @p0", name));
+            Assert.Equal("B,2|F,药酒|1|0|", Db.Scalar("SELECT d_drinknow || '|' || d_drinkmark || '|' || utype || '|' || parent_id || '|' || p_sportitem FROM users WHERE name = @p0", name));
 
             WebPage back = WebPage.Open(List + "?url_back_data=%25e6%259f%2590,,2026-01-01,2026-01-02,1,20");
             Assert.Contains("value=\"某\"", back.Html);
@@ -73,14 +76,16 @@ namespace RMSSSWeb.Tests
         public void DetailShowsTheStoredFieldsWithABackLink()
         {
             string name = Db.UniqueName("详");
-            int uid = Db.User(name);
-            Db.Scalar("UPDATE users SET s_smokedo = 'A', s_smokenow = 'B,3', p_sportdo = 'A', p_sportitem = '1,3', p_workoutweek = '4,30' WHERE uid = @p0", uid);
+            int uid = Db.User(name + "<b>粗</b>");
+            Db.Scalar("UPDATE users SET d_drinkdo = 'A', d_drinknow = 'B,2', s_smokedo = 'A', s_smokenow = 'B,3', p_sportdo = 'A', p_sportitem = '1,3', p_workoutweek = '4,30' WHERE uid = @p0", uid);
             WebPage list = Search(name);
+            Assert.Contains(">" + name + "&lt;b.....<", list.Html);
             WebPage detail = list.PostBack(Row(list, uid, "lbtSelect"), "");
-                        Assert.Equal(name, detail.Text("lblName"));
+            Assert.Equal(name + "<b>粗</b>", detail.Text("lblName"));
             Assert.Equal("主用户", detail.Text("lblUType"));
-            Assert.Contains("戒烟3(年)了", detail.Html);
-            Assert.Contains("不曾饮酒", detail.Html);
+            Assert.Equal(name + "<b>粗</b>戒酒2(年)了.", detail.Text("lblNoDrinkTime"));
+            Assert.Equal(name + "<b>粗</b>戒烟3(年)了.", detail.Text("lblNoSmokeTime"));
+            Assert.Contains("不曾饮酒", WebPage.Open("SleepUserManager/SleepUserDetail.aspx?uid=" + Db.User(name)).Html);
             Assert.Equal("30", detail.Text("lblP_WorkoutWeek2"));
             Assert.Contains("SleepUserManager.aspx?url_back_data=" + WebUtility.UrlEncode(name).ToLower() + ",,,,1,10", detail.Html);
         }
@@ -109,7 +114,8 @@ namespace RMSSSWeb.Tests
             Assert.Contains("无效操作!!!", WebPage.Open("SleepUserManager/AddOrUpdateSleepUser.aspx?uid=1").Html);
             string name = Db.UniqueName("错");
             WebPage form = WebPage.Open("SleepUserManager/AddOrUpdateSleepUser.aspx?cmd=ADD");
-            Assert.Contains("操作失败", form.Click("btnConfirm", "txtName", name, "txtAge", "三十").Html);
+            string parseError = Assert.Throws<FormatException>(() => int.Parse("三十")).Message;
+            Assert.Equal(parseError, form.Click("btnConfirm", "txtName", name, "txtAge", "三十").Text("lblViewUser"));
             Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM users WHERE name = @p0", name));
         }
 

@@ -111,7 +111,7 @@ namespace RMSSSWeb.App_Code
                     string[] strArray = str1.Split('|');
                     foreach (string s in strArray)
                     {
-                        if (Str.IndexOf(s) >= 0)
+                        if (Regex.IsMatch(Str, char.IsLetter(s[0]) ? "\\b" + s.Trim() + "\\b" : Regex.Escape(s), RegexOptions.IgnoreCase))
                         {
                             flag = true;
                             break;

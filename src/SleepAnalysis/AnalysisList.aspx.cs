@@ -28,8 +28,8 @@ namespace RMSSSWeb.SleepAnalysis
 
         public void getTime()
         {
-            //如果为空，则显示所有数据
-            if (txtBeganTime.Text == "" || txtEndTime.Text == "")
+            //如果为空或不是日期，则显示所有数据
+            if (!DateTime.TryParse(txtBeganTime.Text, out DateTime beganTime) || !DateTime.TryParse(txtEndTime.Text, out DateTime endTime))
             {
                 GetAllAnalysis();
             }
@@ -38,8 +38,6 @@ namespace RMSSSWeb.SleepAnalysis
                 //获取查询数据
                 int pageSize = int.Parse(ddlPageSize.SelectedValue);
                 string vrapid = Request.QueryString["uid"];
-                DateTime beganTime = Convert.ToDateTime(txtBeganTime.Text);
-                DateTime endTime = Convert.ToDateTime(txtEndTime.Text);
                 endTime = endTime.AddDays(1).AddSeconds(-1);
                 //筛选相应数据
                 int totalNum = 0;

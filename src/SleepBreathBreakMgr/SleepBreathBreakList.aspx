@@ -38,11 +38,11 @@
                 <tr>
                     <td><%# ++i %></td>
                     <td><%# Eval("Uid") %></td>
-                    <td><%# Eval("Name") %></td>
-                    <td><%# Eval("Sex") %></td>
+                    <td><%# HttpUtility.HtmlEncode(Eval("Name")) %></td>
+                    <td><%# HttpUtility.HtmlEncode(Eval("Sex")) %></td>
                     <td><%# Eval("Age") %></td>
                     <td><asp:Label ID="lblState" runat="server" Text='<%# Eval("StateName") %>' /></td>
-                    <td><asp:Label ID="lblPhone" runat="server" Text='<%# Eval("Phone") %>' /></td>
+                    <td><asp:Label ID="lblPhone" runat="server" Text='<%# HttpUtility.HtmlEncode(Eval("Phone")) %>' /></td>
                     <td>
                         <asp:DropDownList ID="ddlState" runat="server">
                             <asp:ListItem Value="0" Text="请选择" />

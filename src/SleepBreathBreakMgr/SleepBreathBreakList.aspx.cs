@@ -32,8 +32,8 @@ namespace RMSSSWeb.SleepBreathBreakMgr
 
             if (!string.IsNullOrEmpty(txtCreateTimeStart.Text.Trim()) && !string.IsNullOrEmpty(txtCreateTimeEnd.Text.Trim()))
             {
-                DateTime dts = DateTime.Parse(txtCreateTimeStart.Text);
-                DateTime dte = DateTime.Parse(txtCreateTimeEnd.Text);
+                DateTime.TryParse(txtCreateTimeStart.Text, out DateTime dts);
+                DateTime.TryParse(txtCreateTimeEnd.Text, out DateTime dte);
                 dt[0] = dts;
                 dt[1] = dte;
             }
@@ -92,8 +92,8 @@ namespace RMSSSWeb.SleepBreathBreakMgr
 
                 if (!string.IsNullOrEmpty(txtCreateTimeStart.Text.Trim()) && !string.IsNullOrEmpty(txtCreateTimeEnd.Text.Trim()))
                 {
-                    DateTime dts = DateTime.Parse(txtCreateTimeStart.Text);
-                    DateTime dte = DateTime.Parse(txtCreateTimeEnd.Text);
+                    DateTime.TryParse(txtCreateTimeStart.Text, out DateTime dts);
+                    DateTime.TryParse(txtCreateTimeEnd.Text, out DateTime dte);
                     dt[0] = dts;
                     dt[1] = dte;
                 }

@@ -54,9 +54,7 @@ namespace RMSSSWeb.SleepDeviceApply
             GetDropDownListItem(ddlApplyDept, dt, "0");
         }
 
-        private static string toadd = "├";
-
-        public static void GetDropDownListItem(DropDownList ddlCtrl, DataTable dt, string pid)
+        public static void GetDropDownListItem(DropDownList ddlCtrl, DataTable dt, string pid, string toadd = "├")
         {
             //存在则往下扫描
             string strWhere = string.Format("parentid={0}", pid);
@@ -66,9 +64,7 @@ namespace RMSSSWeb.SleepDeviceApply
             {
                 item = new ListItem(toadd + " " + row[1].ToString(), row[0].ToString());
                 ddlCtrl.Items.Add(item);
-                toadd = toadd + "─┴";
-                GetDropDownListItem(ddlCtrl, dt, row[0].ToString());
-                toadd = toadd.Substring(0, toadd.Length - 2);
+                GetDropDownListItem(ddlCtrl, dt, row[0].ToString(), toadd + "─┴");
             }
         }
 

@@ -25,7 +25,7 @@
         <Columns>
             <asp:BoundField DataField="Uid" HeaderText="用户ID" />
             <asp:TemplateField HeaderText="姓名">
-                <ItemTemplate><%# CutString(Eval("Name")) %></ItemTemplate>
+                <ItemTemplate><%# HttpUtility.HtmlEncode(CutString(Eval("Name"))) %></ItemTemplate>
             </asp:TemplateField>
             <asp:BoundField DataField="Sex" HeaderText="性别" />
             <asp:BoundField DataField="Age" HeaderText="年龄" />

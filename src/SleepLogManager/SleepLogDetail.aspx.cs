@@ -111,14 +111,14 @@ namespace RMSSSWeb.SleepLogManager
             if (sleepLog != null)
             {
                 SleepLog sl = sleepLog.SelectSleepLogBysl_id(sl_id);
-                this.lblName.Text = sl.Name;
+                this.lblName.Text = HttpUtility.HtmlEncode(sl.Name);
                 this.lblAge.Text = sl.Age.ToString();
-                this.lblSex.Text = sl.Sex;
+                this.lblSex.Text = HttpUtility.HtmlEncode(sl.Sex);
                 this.lblHeight.Text = sl.Height.ToString();
                 this.lblWeight.Text = sl.Weight.ToString();
-                this.lblMarriageFlag.Text = sl.MarriageFlag;
-                this.lblLastWork.Text = sl.LastWork;
-                this.lblEducationLevelName.Text = sl.EducationLevelName;
+                this.lblMarriageFlag.Text = HttpUtility.HtmlEncode(sl.MarriageFlag);
+                this.lblLastWork.Text = HttpUtility.HtmlEncode(sl.LastWork);
+                this.lblEducationLevelName.Text = HttpUtility.HtmlEncode(sl.EducationLevelName);
                 this.lblUType.Text = CommonTool.ConverUTypeToName(sl.UType);
                 this.lblDrinkTea.Text = sl.Sl_DrinkTea;
                 this.lblDrinkWine.Text = sl.Sl_DrinkWine;

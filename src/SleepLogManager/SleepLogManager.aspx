@@ -29,9 +29,9 @@
             <ItemTemplate>
                 <tr>
                     <td><asp:CheckBox ID="chk_IdI" runat="server" /><asp:HiddenField ID="hfValue" runat="server" Value='<%# Eval("Sl_id") %>' /></td>
-                    <td><%# Eval("Name") %></td>
+                    <td><%# HttpUtility.HtmlEncode(Eval("Name")) %></td>
                     <td><%# Eval("Uid") %></td>
-                    <td><%# Eval("Sex") %></td>
+                    <td><%# HttpUtility.HtmlEncode(Eval("Sex")) %></td>
                     <td><%# Eval("Sl_CreateTime", "{0:yyyy-MM-dd HH:mm}") %></td>
                     <td><%# Eval("Sl_SubjectiveScore") %></td>
                     <td>

@@ -42,8 +42,8 @@ namespace RMSSSWeb.SleepLogManager
             if (!string.IsNullOrEmpty(txtCreateTimeStart.Text.Trim()) &&
                 !string.IsNullOrEmpty(txtCreateTimeEnd.Text.Trim()))
             {
-                DateTime dts = DateTime.Parse(txtCreateTimeStart.Text);
-                DateTime dte = DateTime.Parse(txtCreateTimeEnd.Text);
+                DateTime.TryParse(txtCreateTimeStart.Text, out DateTime dts);
+                DateTime.TryParse(txtCreateTimeEnd.Text, out DateTime dte);
                 arrDate[0] = dts;
                 arrDate[1] = dte;
             }

@@ -72,8 +72,8 @@ namespace RMSSSWeb.SleepLogManager
             if (m != null)
             {
                 lblAge.Text = m.Age.ToString();
-                lblName.Text = m.Name.ToString();
-                lblSex.Text = m.Sex.ToString();
+                lblName.Text = HttpUtility.HtmlEncode(m.Name.ToString());
+                lblSex.Text = HttpUtility.HtmlEncode(m.Sex.ToString());
                 lblUType.Text = CommonTool.ConverUTypeToName(m.Utype);
                 lbl_SleepTime.Text = m.LatentTime;
                 lbl_RouseNum.Text = m.WakeNum;

@@ -45,8 +45,8 @@ namespace RMSSSWeb.SleepLogManager
         //根据时间获取数据
         public void GetOsqeByTime()
         {
-            //如果为空，则显示所有数据
-            if (txtBeganTime.Text == "" || txtEndTime.Text == "")
+            //如果为空或不是日期，则显示所有数据
+            if (!DateTime.TryParse(txtBeganTime.Text, out DateTime beganTime) || !DateTime.TryParse(txtEndTime.Text, out DateTime endTime))
             {
                 GetAllOsqe();
             }
@@ -54,8 +54,6 @@ namespace RMSSSWeb.SleepLogManager
             {
                 //获取查询数据
                 int pageSize = int.Parse(ddlPageSize.SelectedValue);
-                DateTime beganTime = DateTime.Parse(txtBeganTime.Text);
-                DateTime endTime = DateTime.Parse(txtEndTime.Text);
                 endTime = endTime.AddDays(1).AddSeconds(-1);
                 //筛选相应数据
                 int totalNum = 0;
@@ -73,8 +71,8 @@ namespace RMSSSWeb.SleepLogManager
         //根据全局评分获取数据
         public void GetOsqeByScore()
         {
-            //如果为空，则显示所有数据
-            if (txtScoreC.Text == "" || txtScoreD.Text == "")
+            //如果为空或不是整数，则显示所有数据
+            if (!int.TryParse(txtScoreC.Text, out int scoreC) || !int.TryParse(txtScoreD.Text, out int scoreD))
             {
                 GetAllOsqe();
             }
@@ -82,8 +80,6 @@ namespace RMSSSWeb.SleepLogManager
             {
                 //获取查询数据
                 int pageSize = int.Parse(ddlPageSize.SelectedValue);
-                int scoreC = int.Parse(txtScoreC.Text);
-                int scoreD = int.Parse(txtScoreD.Text);
                 //筛选相应数据
                 int totalNum = 0;
                 List<Lorbevel.RMSSS.Entity.Osqe> osqelist = _osqe.GetOsqeByScore(scoreC, scoreD, pageSize, OsqePage.CurrentPageIndex - 1, out totalNum);

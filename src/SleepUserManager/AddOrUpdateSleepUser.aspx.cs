@@ -256,7 +256,7 @@ namespace RMSSSWeb.SleepUserManager
                     txtPhone.Text = user.Phone;
 
 
-                    lblCreateTime.Text = user.CreateTime.ToString("yyyy年MM月dd日 hh:mm:ss");
+                    lblCreateTime.Text = user.CreateTime.ToString("yyyy年MM月dd日 HH:mm:ss");
 
                     //健康信息
                     rblF_EatTime.SelectedValue = user.F_EatTime;
@@ -357,17 +357,22 @@ namespace RMSSSWeb.SleepUserManager
             if (userMgr != null)
             {
                 bool iTag=false;
+                Users user = LoadUserData(!Cmd.Equals("UPDAT"));
+                if (user == null)
+                {
+                    return;
+                }
                 if (Cmd.Equals("ADD"))
                 {
-                   iTag=userMgr.AddPatientAndUsers(LoadUserData(true),1);
+                   iTag=userMgr.AddPatientAndUsers(user,1);
                 }
                 else if (Cmd.Equals("CM"))
                 {
-                    iTag = userMgr.AddPatientAndUsers(LoadUserData(true), 2);
+                    iTag = userMgr.AddPatientAndUsers(user, 2);
                 }
                 else if (Cmd.Equals("UPDAT")&&Uid >=1)
                 {
-                   iTag= userMgr.AddOrUpdateByUidUser(LoadUserData(false));
+                   iTag= userMgr.AddOrUpdateByUidUser(user);
                 }
               
                 if (iTag)
@@ -519,7 +524,7 @@ namespace RMSSSWeb.SleepUserManager
                 if (item.Selected) { sbTemp.Append(string.Format("{0},", item.Value)); sIndex++; }
                 if (sIndex == 2) { break; }
             }
-            return sbTemp.ToString().Substring(0, sbTemp.Length - 1);
+            return sbTemp.ToString().TrimEnd(',');
         }
 
         #endregion

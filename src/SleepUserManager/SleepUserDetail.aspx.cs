@@ -127,42 +127,42 @@ namespace RMSSSWeb.SleepUserManager
                 var model = userMgr.GetUserByUid(uid);
                 if (model != null)
                 {
-                    lblName.Text = model.Name;
+                    lblName.Text = HttpUtility.HtmlEncode(model.Name);
                     lblAge.Text = model.Age.ToString();
-                    lblSex.Text = model.Sex;
+                    lblSex.Text = HttpUtility.HtmlEncode(model.Sex);
                     lblHeight.Text = model.Height.ToString();
                     lblWeight.Text = model.Weight.ToString();
-                    lblMarriageFlag.Text = model.MarriageFlag;
-                    lblLastWork.Text = model.LastWork;
-                    lblPhone.Text = model.Phone;
-                    lblEducationLevelName.Text = model.EducationLevelName;
+                    lblMarriageFlag.Text = HttpUtility.HtmlEncode(model.MarriageFlag);
+                    lblLastWork.Text = HttpUtility.HtmlEncode(model.LastWork);
+                    lblPhone.Text = HttpUtility.HtmlEncode(model.Phone);
+                    lblEducationLevelName.Text = HttpUtility.HtmlEncode(model.EducationLevelName);
                     lblUType.Text = CommonTool.ConverUTypeToName(model.UType);
-                    lblCreateTime.Text = model.CreateTime.ToString("yyyy年MM月dd日 hh:mm:ss");
-                    lblF_EatTime.Text = model.F_EatTime;
-                    lblF_EatPoint.Text = model.F_EatPoint;
-                    lblF_EatLevel.Text = model.F_EatLevel;
-                    lblF_EatNightFood.Text = model.F_EatNightFood;
-                    lblF_EatCoffee.Text = model.F_EatCoffee;
-                    lblF_EatGoodSleep.Text = model.F_EatGoodSleep;
+                    lblCreateTime.Text = model.CreateTime.ToString("yyyy年MM月dd日 HH:mm:ss");
+                    lblF_EatTime.Text = HttpUtility.HtmlEncode(model.F_EatTime);
+                    lblF_EatPoint.Text = HttpUtility.HtmlEncode(model.F_EatPoint);
+                    lblF_EatLevel.Text = HttpUtility.HtmlEncode(model.F_EatLevel);
+                    lblF_EatNightFood.Text = HttpUtility.HtmlEncode(model.F_EatNightFood);
+                    lblF_EatCoffee.Text = HttpUtility.HtmlEncode(model.F_EatCoffee);
+                    lblF_EatGoodSleep.Text = HttpUtility.HtmlEncode(model.F_EatGoodSleep);
 
                     var D_DrinkDo = model.D_DrinkDo;
                     if (!string.IsNullOrEmpty(D_DrinkDo) && D_DrinkDo.Equals("A"))
                     {
                         TbDrink.Visible = true;
                         lblD_DrinkDo.Text = D_DrinkDo;
-                        lblD_DrinkTime.Text = model.D_DrinkTime;
+                        lblD_DrinkTime.Text = HttpUtility.HtmlEncode(model.D_DrinkTime);
                         var temp1 = model.D_DrinkNow;
                         var D_DrinkNow = temp1.Split(',');
-                        lblD_DrinkNow.Text = D_DrinkNow[0];
+                        lblD_DrinkNow.Text = HttpUtility.HtmlEncode(D_DrinkNow[0]);
                         if (D_DrinkNow[0].Equals("B"))
                         {
                             if (D_DrinkNow.Length >= 2)
                             {
                                 lblNoDrinkTime.Visible = true;
-                                lblNoDrinkTime.Text = string.Format("{0}戒酒{1}(年)了.", model.Name, D_DrinkNow[1]);
+                                lblNoDrinkTime.Text = string.Format("{0}戒酒{1}(年)了.", HttpUtility.HtmlEncode(model.Name), HttpUtility.HtmlEncode(D_DrinkNow[1]));
                             }
                         }
-                        lblD_DrinkMark.Text = model.D_DrinkMark;
+                        lblD_DrinkMark.Text = HttpUtility.HtmlEncode(model.D_DrinkMark);
 
                     }
                     else //Nodrink
@@ -178,21 +178,21 @@ namespace RMSSSWeb.SleepUserManager
                     {
                         TbSmoke.Visible = true;
                         lblS_SmokeDo.Text = S_SmokeDo;
-                        lblS_SmokeTime.Text = model.S_SmokeTime;
+                        lblS_SmokeTime.Text = HttpUtility.HtmlEncode(model.S_SmokeTime);
                         var temp2 = model.S_SmokeNow;
                         var S_SmokeNow = temp2.Split(',');
-                        lblS_SmokeNow.Text = S_SmokeNow[0];
+                        lblS_SmokeNow.Text = HttpUtility.HtmlEncode(S_SmokeNow[0]);
                         if (S_SmokeNow[0].Equals("B"))
                         {
                             if (S_SmokeNow.Length >= 2)
                             {
                                 lblNoSmokeTime.Visible = true;
-                                lblNoSmokeTime.Text = string.Format("{0}戒烟{1}(年)了.", model.Name, S_SmokeNow[1]);
+                                lblNoSmokeTime.Text = string.Format("{0}戒烟{1}(年)了.", HttpUtility.HtmlEncode(model.Name), HttpUtility.HtmlEncode(S_SmokeNow[1]));
                             }
                         }
-                        lblS_SmokeDayAvg.Text = model.S_SmokeDayAvg;
-                        lblS_SmokeDoDeep.Text = model.S_SmokeDoDeep;
-                        lblS_SmokeBrand.Text = model.S_SmokeBrand;
+                        lblS_SmokeDayAvg.Text = HttpUtility.HtmlEncode(model.S_SmokeDayAvg);
+                        lblS_SmokeDoDeep.Text = HttpUtility.HtmlEncode(model.S_SmokeDoDeep);
+                        lblS_SmokeBrand.Text = HttpUtility.HtmlEncode(model.S_SmokeBrand);
                     }
                     else//nosmoke
                     {
@@ -201,15 +201,15 @@ namespace RMSSSWeb.SleepUserManager
                         TbSmoke.Visible = false;
                     }
                     String sport = model.P_SportDo;
-                    lblP_SportDo.Text = sport;
+                    lblP_SportDo.Text = HttpUtility.HtmlEncode(sport);
                     if (!string.IsNullOrEmpty(sport) && sport.Equals("A"))
                     {
-                        lblP_SportItem.Text = model.P_SportItem;
+                        lblP_SportItem.Text = HttpUtility.HtmlEncode(model.P_SportItem);
                         string[] work = model.P_WorkoutWeek.Split(',');
                         if (work.Length >= 2)
                         {
-                            lblP_WorkoutWeek1.Text = work[0];
-                            lblP_WorkoutWeek2.Text = work[1];
+                            lblP_WorkoutWeek1.Text = HttpUtility.HtmlEncode(work[0]);
+                            lblP_WorkoutWeek2.Text = HttpUtility.HtmlEncode(work[1]);
                         }
                     }
                     else
@@ -223,8 +223,8 @@ namespace RMSSSWeb.SleepUserManager
                         string[] use = model.P_HomeWorkUseTime.Split(',');
                         if (use.Length >= 2)
                         {
-                            lblP_HomeWorkUseTime1.Text = use[0];
-                            lblP_HomeWorkUseTime2.Text = use[1];
+                            lblP_HomeWorkUseTime1.Text = HttpUtility.HtmlEncode(use[0]);
+                            lblP_HomeWorkUseTime2.Text = HttpUtility.HtmlEncode(use[1]);
                         }
                     }
 
@@ -233,8 +233,8 @@ namespace RMSSSWeb.SleepUserManager
                         string[] step = model.P_SportAndWorkStepTime.Split(',');
                         if (step.Length >= 2)
                         {
-                            lblP_SportAndWorkStepTime1.Text = step[0];
-                            lblP_SportAndWorkStepTime2.Text = step[1];
+                            lblP_SportAndWorkStepTime1.Text = HttpUtility.HtmlEncode(step[0]);
+                            lblP_SportAndWorkStepTime2.Text = HttpUtility.HtmlEncode(step[1]);
                         }
                     }
 

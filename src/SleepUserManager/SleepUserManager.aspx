@@ -32,7 +32,7 @@
                 <ItemTemplate><asp:Label ID="lbl_ID" runat="server" Text='<%# Eval("Uid") %>' /></ItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="姓名">
-                <ItemTemplate><%# CutString(Eval("Name")) %></ItemTemplate>
+                <ItemTemplate><%# HttpUtility.HtmlEncode(CutString(Eval("Name"))) %></ItemTemplate>
             </asp:TemplateField>
             <asp:BoundField DataField="Sex" HeaderText="性别" />
             <asp:BoundField DataField="Age" HeaderText="年龄" />

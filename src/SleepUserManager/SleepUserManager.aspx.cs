@@ -101,10 +101,9 @@ namespace RMSSSWeb.SleepUserManager
             if (!String.IsNullOrEmpty(txtCreateTimeStart.Text.Trim()) &&
                 !String.IsNullOrEmpty(txtCreateTimeEnd.Text.Trim()))
             {
-                // DateTime.Parse throws on text that is not a date; only emptiness is checked
-                // beforehand.
-                DateTime dtStart = DateTime.Parse(txtCreateTimeStart.Text);
-                DateTime dtEnd = DateTime.Parse(txtCreateTimeEnd.Text);
+                // Text that is not a date stays DateTime.MinValue, which leaves the range unfiltered.
+                DateTime.TryParse(txtCreateTimeStart.Text, out DateTime dtStart);
+                DateTime.TryParse(txtCreateTimeEnd.Text, out DateTime dtEnd);
                 dateTimeArray[0] = dtStart;
                 dateTimeArray[1] = dtEnd;
             }
@@ -354,8 +353,7 @@ namespace RMSSSWeb.SleepUserManager
 
         public static string FormatDateToString(object date)
         {
-            // The hh format is a 12-hour clock with no AM/PM marker.
-            return CommonTool.FormatDateToString(date, "yyyy/MM/dd hh:mm");
+            return CommonTool.FormatDateToString(date, "yyyy/MM/dd HH:mm");
         }
 
         /// <summary>

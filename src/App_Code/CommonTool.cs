@@ -84,7 +84,7 @@ namespace RMSSSWeb.App_Code
 
         public static string StringEncode(string target)
         {
-            return Regex.Replace(target, "/^|=|\\*|;|'|-|<|>|\\/|\\\\|$", " ");
+            return Regex.Replace(target, "/^|=|\\*|;|'|-|<|>|\\/|\\\\", " ");
         }
         /// <summary>
         /// sql注入验证

@@ -120,12 +120,12 @@ namespace RMSSSWeb.SleepLogManager
             if (bl == true)
             {
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('删除成功！');", true);
-                GetAllOsqe();
+                DataShow();
             }
             else
             {
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('删除失败！');", true);
-                GetAllOsqe();
+                DataShow();
             }
         }
 
@@ -173,12 +173,12 @@ namespace RMSSSWeb.SleepLogManager
                 if (blresult == true)
                 {
                     Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('删除成功！');", true);
-                    GetAllOsqe();
+                    DataShow();
                 }
                 else
                 {
                     Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('删除失败！');", true);
-                    GetAllOsqe();
+                    DataShow();
                 }
             }
         }

@@ -7,6 +7,7 @@ using System.Web.UI.WebControls;
 using Lorbevel.RMSSS.Service;
 using Lorbevel.RMSSS.Entity;
 using Lorbevel.RMSSS.Service.Interface;
+using RMSSSWeb.SleepUserManager.CommandLib;
 
 namespace RMSSSWeb.SleepUserManager
 {
@@ -18,8 +19,8 @@ namespace RMSSSWeb.SleepUserManager
         {
             if (!Page.IsPostBack)
             {
-                string cmd = Request.QueryString["cmd"];
-                string id = Request.QueryString["uid"];
+                string cmd = Request.QueryString[Url_ParamName_Defind.CMD];
+                string id = Request.QueryString[Url_ParamName_Defind.UID];
                 if (string.IsNullOrEmpty(cmd))
                 { 
                    SetTilteInfo("无效操作!!!"); 
@@ -29,7 +30,7 @@ namespace RMSSSWeb.SleepUserManager
                 int uid=0;
                 int.TryParse(id, out uid);
                
-                if (cmd.Equals("UPDAT")&&!string.IsNullOrEmpty(id))
+                if (cmd.Equals(Cmd_Defind.UPDAT)&&!string.IsNullOrEmpty(id))
                 {
                     SetTilteInfo("修改用户信息");
                     if(uid>=0)
@@ -42,12 +43,12 @@ namespace RMSSSWeb.SleepUserManager
                         }
                     }
                 }
-                else if (cmd.Equals("ADD"))
+                else if (cmd.Equals(Cmd_Defind.ADD))
                 {
                     SetTilteInfo("新增主用户信息");
                     SetUTypeProperty("1");
                 }
-                else if (cmd.Equals("CM"))
+                else if (cmd.Equals(Cmd_Defind.CM))
                 {
                     if (uid >= 0)
                     {
@@ -91,7 +92,7 @@ namespace RMSSSWeb.SleepUserManager
              btnReturn.OnClientClick=string.Empty;
              btnTopBack.OnClientClick = string.Empty;
              string urlBack = "SleepUserManager.aspx?{0}={1}";
-             string urlBackKey = "url_back_data";//返回参数
+             string urlBackKey = Url_ParamName_Defind.URL_BACK_DATA;//返回参数
             
              string urlBackParam="{0},{1},{2},{3},{4},{5}";
              string u = string.Format(urlBack, urlBackKey, string.Format(urlBackParam, Server.UrlEncode(sum.name), sum.uid,sum.ts,sum.te,sum.pageIndex,sum.pageSize));
@@ -357,20 +358,20 @@ namespace RMSSSWeb.SleepUserManager
             if (userMgr != null)
             {
                 bool iTag=false;
-                Users user = LoadUserData(!Cmd.Equals("UPDAT"));
+                Users user = LoadUserData(!Cmd.Equals(Cmd_Defind.UPDAT));
                 if (user == null)
                 {
                     return;
                 }
-                if (Cmd.Equals("ADD"))
+                if (Cmd.Equals(Cmd_Defind.ADD))
                 {
                    iTag=userMgr.AddPatientAndUsers(user,1);
                 }
-                else if (Cmd.Equals("CM"))
+                else if (Cmd.Equals(Cmd_Defind.CM))
                 {
                     iTag = userMgr.AddPatientAndUsers(user, 2);
                 }
-                else if (Cmd.Equals("UPDAT")&&Uid >=1)
+                else if (Cmd.Equals(Cmd_Defind.UPDAT)&&Uid >=1)
                 {
                    iTag= userMgr.AddOrUpdateByUidUser(user);
                 }

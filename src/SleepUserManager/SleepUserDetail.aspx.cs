@@ -9,6 +9,7 @@ using Lorbevel.RMSSS.Entity;
 using Lorbevel.RMSSS.Service;
 using Lorbevel.RMSSS.Service.Interface;
 using RMSSSWeb.App_Code;
+using RMSSSWeb.SleepUserManager.CommandLib;
 
 namespace RMSSSWeb.SleepUserManager
 {
@@ -79,7 +80,7 @@ namespace RMSSSWeb.SleepUserManager
             if (!this.Page.IsPostBack)
             {
                 //从Get参数中取得病人信息
-                string uid = Request.QueryString["uid"];
+                string uid = Request.QueryString[Url_ParamName_Defind.UID];
                 if (!string.IsNullOrEmpty(uid))
                 {
                     int iuid = 0;
@@ -108,7 +109,7 @@ namespace RMSSSWeb.SleepUserManager
             btnTopBack.OnClientClick = string.Empty;
             btnBottomBack.OnClientClick = string.Empty;
             string queString = "SleepUserManager.aspx?{0}={1}";
-            string queKey = "url_back_data";
+            string queKey = Url_ParamName_Defind.URL_BACK_DATA;
             string queDttStr = "{0},{1},{2},{3},{4},{5}";
             string queDcttStr = string.Format(queDttStr, Server.UrlEncode(sum.name),
                 sum.uid, sum.ts, sum.te, sum.pageIndex, sum.pageSize);

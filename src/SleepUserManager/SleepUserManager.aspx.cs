@@ -9,6 +9,7 @@ using Lorbevel.RMSSS.Entity;
 using Lorbevel.RMSSS.Service.Interface;
 using Lorbevel.RMSSS.Service;
 using RMSSSWeb.App_Code;
+using RMSSSWeb.SleepUserManager.CommandLib;
 
 namespace RMSSSWeb.SleepUserManager
 {
@@ -45,7 +46,7 @@ namespace RMSSSWeb.SleepUserManager
             if (!this.Page.IsPostBack)
             {
                 // Carries the search criteria back when returning from a detail or edit page.
-                string url_back_data = Request.QueryString["url_back_data"];
+                string url_back_data = Request.QueryString[Url_ParamName_Defind.URL_BACK_DATA];
                 if (!string.IsNullOrEmpty(url_back_data))
                 {
                     SaveUrlBackData(url_back_data);
@@ -211,10 +212,10 @@ namespace RMSSSWeb.SleepUserManager
             switch (commandName)
             {
                 case "Select":
-                    Server.Transfer(string.Format("~/SleepUserManager/SleepUserDetail.aspx?{0}={1}", "uid", argument));
+                    Server.Transfer(string.Format("~/SleepUserManager/SleepUserDetail.aspx?{0}={1}", Url_ParamName_Defind.UID, argument));
                     break;
                 case "Update":
-                    Server.Transfer(string.Format("~/SleepUserManager/AddOrUpdateSleepUser.aspx?{0}={1}&{2}={3}", "uid", argument, "cmd","UPDAT"));
+                    Server.Transfer(string.Format("~/SleepUserManager/AddOrUpdateSleepUser.aspx?{0}={1}&{2}={3}", Url_ParamName_Defind.UID, argument, Url_ParamName_Defind.CMD, Cmd_Defind.UPDAT));
                     break;
                 case "Del":
                     try
@@ -249,7 +250,7 @@ namespace RMSSSWeb.SleepUserManager
                     }
                     break;
                 case "CreateMember":
-                    Server.Transfer(string.Format("~/SleepUserManager/AddOrUpdateSleepUser.aspx?{0}={1}&{2}={3}", "uid", argument, "cmd", "CM"));
+                    Server.Transfer(string.Format("~/SleepUserManager/AddOrUpdateSleepUser.aspx?{0}={1}&{2}={3}", Url_ParamName_Defind.UID, argument, Url_ParamName_Defind.CMD, Cmd_Defind.CM));
                     break;
                 case "SelectMember":
                     //隐藏面版搜索面版,设置返回按钮状态，隐藏删除列

@@ -37,11 +37,11 @@ namespace RMSSSWeb.SleepAnalysis
             {
                 //获取查询数据
                 int pageSize = int.Parse(ddlPageSize.SelectedValue);
-                string vrapid = Request.QueryString["uid"];
+                string uid = Request.QueryString["uid"];
                 endTime = endTime.AddDays(1).AddSeconds(-1);
                 //筛选相应数据
                 int totalNum = 0;
-                List<Lorbevel.RMSSS.Entity.Analysis> analysislist = _analysis.GetAnalysisByTime(beganTime, endTime, vrapid, pageSize, (AnalysisPage.CurrentPageIndex - 1), out totalNum);
+                List<Lorbevel.RMSSS.Entity.Analysis> analysislist = _analysis.GetAnalysisByTime(beganTime, endTime, uid, pageSize, (AnalysisPage.CurrentPageIndex - 1), out totalNum);
                 AnalysisPage.PageSize = pageSize;
                 AnalysisPage.RecordCount = totalNum;
                 PagedDataSource pds = new PagedDataSource();
@@ -55,13 +55,13 @@ namespace RMSSSWeb.SleepAnalysis
         public void GetAllAnalysis()
         {
             int pageSize = int.Parse(ddlPageSize.SelectedValue);
-            string vrapid = Request.QueryString["uid"];
+            string uid = Request.QueryString["uid"];
 
 
             string btaid = txtPName.Text;
             int totalNum = 0;//结果的总数
             //取回所有记录
-            List<Lorbevel.RMSSS.Entity.Analysis> analysislist = _analysis.GetAnalysisById(txtPName.Text, vrapid, pageSize, AnalysisPage.CurrentPageIndex - 1, out totalNum);
+            List<Lorbevel.RMSSS.Entity.Analysis> analysislist = _analysis.GetAnalysisById(txtPName.Text, uid, pageSize, AnalysisPage.CurrentPageIndex - 1, out totalNum);
             AnalysisPage.PageSize = pageSize;
             AnalysisPage.RecordCount = totalNum;
             PagedDataSource pds = new PagedDataSource();
@@ -172,7 +172,7 @@ namespace RMSSSWeb.SleepAnalysis
 
         protected void btnADel_Case_Click(object sender, EventArgs e)
         {
-            List<int> lstFCODE = new List<int>();
+            List<int> listId = new List<int>();
             //循环所有的记录行
             for (int i = 0; i < gvAnalysisList.Rows.Count; i++)
             {
@@ -181,10 +181,10 @@ namespace RMSSSWeb.SleepAnalysis
                 //如果已经被选中，则添加到List列表内
                 if (ck.Checked == true)
                 {
-                    lstFCODE.Add(int.Parse(gvAnalysisList.DataKeys[i].Value.ToString()));
+                    listId.Add(int.Parse(gvAnalysisList.DataKeys[i].Value.ToString()));
                 }
             }
-            bool bl = _analysis.DelAnalysisBysId(lstFCODE);
+            bool bl = _analysis.DelAnalysisBysId(listId);
             if (bl == true)
             {
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('删除成功！');", true);

@@ -104,7 +104,7 @@ namespace RMSSSWeb.SleepLogManager
         //批量删除按钮
         protected void btnADel_Case_Click(object sender, EventArgs e)
         {
-            List<int> lstFCODE = new List<int>();
+            List<int> listId = new List<int>();
             //循环所有的记录行
             for (int i = 0; i < gvOsqeList.Rows.Count; i++)
             {
@@ -113,10 +113,10 @@ namespace RMSSSWeb.SleepLogManager
                 //如果已经被选中，则添加到List列表内
                 if (ck.Checked == true)
                 {
-                    lstFCODE.Add(int.Parse(gvOsqeList.DataKeys[i].Value.ToString()));
+                    listId.Add(int.Parse(gvOsqeList.DataKeys[i].Value.ToString()));
                 }
             }
-            bool bl = _osqe.DelOsqeByoId(lstFCODE);
+            bool bl = _osqe.DelOsqeByoId(listId);
             if (bl == true)
             {
                 Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('删除成功！');", true);

@@ -110,10 +110,10 @@ namespace RMSSSWeb.SleepUserManager
             btnBottomBack.OnClientClick = string.Empty;
             string queString = "SleepUserManager.aspx?{0}={1}";
             string queKey = Url_ParamName_Defind.URL_BACK_DATA;
-            string queDttStr = "{0},{1},{2},{3},{4},{5}";
-            string queDcttStr = string.Format(queDttStr, Server.UrlEncode(sum.name),
+            string queDataFormat = "{0},{1},{2},{3},{4},{5}";
+            string queData = string.Format(queDataFormat, Server.UrlEncode(sum.name),
                 sum.uid, sum.ts, sum.te, sum.pageIndex, sum.pageSize);
-            string urlStr = string.Format(queString, queKey, queDcttStr);
+            string urlStr = string.Format(queString, queKey, queData);
             btnTopBack.PostBackUrl = urlStr;
             btnBottomBack.PostBackUrl = urlStr;
         }

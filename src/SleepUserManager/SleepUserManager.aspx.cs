@@ -92,11 +92,10 @@ namespace RMSSSWeb.SleepUserManager
 
         private void InitialData()
         {
-            // Despite the name, this is the uid filter; if it does not parse, TryParse sets it to
-            // 0, not -1.
-            string txtSexValue = txtUid.Text;
-            int txtSexValueInt = -1;
-            int.TryParse(txtSexValue, out txtSexValueInt);
+            // The uid filter; if it does not parse, TryParse sets it to 0, not -1.
+            string txtUidValue = txtUid.Text;
+            int txtUidValueInt = -1;
+            int.TryParse(txtUidValue, out txtUidValueInt);
             // Left as two DateTime.MinValue entries unless both dates are filled in.
             DateTime[] dateTimeArray = new DateTime[2];
             if (!String.IsNullOrEmpty(txtCreateTimeStart.Text.Trim()) &&
@@ -112,7 +111,7 @@ namespace RMSSSWeb.SleepUserManager
             anpUserPage.PageSize = int.Parse(ddlPageSize.SelectedValue);
             int recordCount = 0;
             List<Users> list = userMgr.SelectUsers(this.txtName.Text.Trim(),
-                                                   txtSexValueInt, 0, this.ddlSex.SelectedValue, dateTimeArray,
+                                                   txtUidValueInt, 0, this.ddlSex.SelectedValue, dateTimeArray,
                                                    this.anpUserPage.CurrentPageIndex - 1,
                                                    this.anpUserPage.PageSize, ref recordCount);
             this.anpUserPage.RecordCount = recordCount;

@@ -41,11 +41,9 @@ namespace RMSSSWeb.SleepAnalysis
                 endTime = endTime.AddDays(1).AddSeconds(-1);
                 //筛选相应数据
                 int totalNum = 0;
-                List<Lorbevel.RMSSS.Entity.Analysis> analysislist = _analysis.GetAnalysisByTime(beganTime, endTime, uid, pageSize, (AnalysisPage.CurrentPageIndex - 1), out totalNum);
+                List<Analysis> analysislist = _analysis.GetAnalysisByTime(beganTime, endTime, uid, pageSize, (AnalysisPage.CurrentPageIndex - 1), out totalNum);
                 AnalysisPage.PageSize = pageSize;
                 AnalysisPage.RecordCount = totalNum;
-                PagedDataSource pds = new PagedDataSource();
-                pds.DataSource = analysislist;
                 gvAnalysisList.PageSize = pageSize;
                 gvAnalysisList.DataSource = analysislist;
                 gvAnalysisList.DataBind();
@@ -57,15 +55,11 @@ namespace RMSSSWeb.SleepAnalysis
             int pageSize = int.Parse(ddlPageSize.SelectedValue);
             string uid = Request.QueryString["uid"];
 
-
-            string btaid = txtPName.Text;
             int totalNum = 0;//结果的总数
             //取回所有记录
-            List<Lorbevel.RMSSS.Entity.Analysis> analysislist = _analysis.GetAnalysisById(txtPName.Text, uid, pageSize, AnalysisPage.CurrentPageIndex - 1, out totalNum);
+            List<Analysis> analysislist = _analysis.GetAnalysisById(txtPName.Text, uid, pageSize, AnalysisPage.CurrentPageIndex - 1, out totalNum);
             AnalysisPage.PageSize = pageSize;
             AnalysisPage.RecordCount = totalNum;
-            PagedDataSource pds = new PagedDataSource();
-            pds.DataSource = analysislist;
             gvAnalysisList.PageSize = pageSize;
             gvAnalysisList.DataSource = analysislist;
             gvAnalysisList.DataBind();
@@ -107,13 +101,11 @@ namespace RMSSSWeb.SleepAnalysis
         /// <param name="e"></param>
         protected void gvAnalysisList_RowCommand(object sender, GridViewCommandEventArgs e)
         {
-            string commandName = e.CommandName.ToString();
+            string commandName = e.CommandName;
             if (commandName == "SelectedDel")
             {
                 int al_id = Convert.ToInt32(e.CommandArgument.ToString());
-                IAnalysis _ab = new Analysis_BLL();
-
-                bool blresult = _ab.DelAnalysisById(al_id);
+                bool blresult = _analysis.DelAnalysisById(al_id);
                 if (blresult == true)
                 {
                     Page.ClientScript.RegisterStartupScript(this.GetType(), "", "alert('删除成功！');", true);

@@ -47,9 +47,7 @@ namespace RMSSSWeb.SleepBreathBreakMgr
         private int BindInfo(DateTime[] dt)
         {
             int rowCount = 0;       //总记录数
-            List<SleepBreathBreak> sbbList = new List<SleepBreathBreak>();
-
-            sbbList = sbbBll.GetListByCondition(CommonTool.StringEncode(txtName.Text).Trim(), ddlSex.SelectedValue, Convert.ToInt32(ddlStateSelect.SelectedValue),
+            List<SleepBreathBreak> sbbList = sbbBll.GetListByCondition(CommonTool.StringEncode(txtName.Text).Trim(), ddlSex.SelectedValue, Convert.ToInt32(ddlStateSelect.SelectedValue),
                                                  dt, AspNetPager1.CurrentPageIndex, AspNetPager1.PageSize, out rowCount);
             repInfo.DataSource = sbbList;
             repInfo.DataBind();

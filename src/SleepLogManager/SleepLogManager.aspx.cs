@@ -58,9 +58,7 @@ namespace RMSSSWeb.SleepLogManager
         private int BindInfo(int uid, DateTime[] dt)
         {
             int IntRecordCount = 0;    //得到数据总条数
-            List<SleepLog> LstSleeplog = new List<SleepLog>();
-
-            LstSleeplog = sleepMgr.SelectSleepLog(this.AspNetPager1.CurrentPageIndex, this.AspNetPager1.PageSize, out IntRecordCount, CommonTool.StringEncode(txtName.Text).Trim(), uid, ddlSex.SelectedValue, dt);
+            List<SleepLog> LstSleeplog = sleepMgr.SelectSleepLog(this.AspNetPager1.CurrentPageIndex, this.AspNetPager1.PageSize, out IntRecordCount, CommonTool.StringEncode(txtName.Text).Trim(), uid, ddlSex.SelectedValue, dt);
 
             this.repInfo.DataSource = LstSleeplog;
             this.repInfo.DataBind();

@@ -29,14 +29,11 @@ namespace RMSSSWeb.SleepLogManager
 
 
             int pageSize = int.Parse(ddlPageSize.SelectedValue);
-            List<Lorbevel.RMSSS.Entity.Osqe> osqelist = new List<Lorbevel.RMSSS.Entity.Osqe>();
             int totalNum = 0;
             //取回所有记录
-            osqelist = _osqe.GetOsqeByName(txtPName.Text, pageSize, OsqePage.CurrentPageIndex - 1, out totalNum);
+            List<Osqe> osqelist = _osqe.GetOsqeByName(txtPName.Text, pageSize, OsqePage.CurrentPageIndex - 1, out totalNum);
             OsqePage.PageSize = pageSize;
             OsqePage.RecordCount = totalNum;
-            PagedDataSource pds = new PagedDataSource();
-            pds.DataSource = osqelist;
             gvOsqeList.PageSize = pageSize;
             gvOsqeList.DataSource = osqelist;
             gvOsqeList.DataBind();
@@ -57,11 +54,9 @@ namespace RMSSSWeb.SleepLogManager
                 endTime = endTime.AddDays(1).AddSeconds(-1);
                 //筛选相应数据
                 int totalNum = 0;
-                List<Lorbevel.RMSSS.Entity.Osqe> osqelist = _osqe.GetOsqeByTime(beganTime, endTime, pageSize, OsqePage.CurrentPageIndex - 1, out totalNum);
+                List<Osqe> osqelist = _osqe.GetOsqeByTime(beganTime, endTime, pageSize, OsqePage.CurrentPageIndex - 1, out totalNum);
                 OsqePage.PageSize = pageSize;
                 OsqePage.RecordCount = totalNum;
-                PagedDataSource pds = new PagedDataSource();
-                pds.DataSource = osqelist;
                 gvOsqeList.PageSize = pageSize;
                 gvOsqeList.DataSource = osqelist;
                 gvOsqeList.DataBind();
@@ -82,11 +77,9 @@ namespace RMSSSWeb.SleepLogManager
                 int pageSize = int.Parse(ddlPageSize.SelectedValue);
                 //筛选相应数据
                 int totalNum = 0;
-                List<Lorbevel.RMSSS.Entity.Osqe> osqelist = _osqe.GetOsqeByScore(scoreC, scoreD, pageSize, OsqePage.CurrentPageIndex - 1, out totalNum);
+                List<Osqe> osqelist = _osqe.GetOsqeByScore(scoreC, scoreD, pageSize, OsqePage.CurrentPageIndex - 1, out totalNum);
                 OsqePage.PageSize = pageSize;
                 OsqePage.RecordCount = totalNum;
-                PagedDataSource pds = new PagedDataSource();
-                pds.DataSource = osqelist;
                 gvOsqeList.PageSize = pageSize;
                 gvOsqeList.DataSource = osqelist;
                 gvOsqeList.DataBind();

@@ -110,7 +110,7 @@ namespace RMSSSWeb.SleepUserManager
         {
             SetTilteInfo("新增附属用户信息");
             SetUTypeProperty("2");
-            Uid = (int)user.Uid;
+            Uid = user.Uid;
             MemberNum = user.MemberNum;
             ParentId = user.Parent_Id;
         }
@@ -235,7 +235,7 @@ namespace RMSSSWeb.SleepUserManager
         {
             if (userMgr != null)
             {
-                Lorbevel.RMSSS.Entity.Users user = userMgr.GetUserByUid(uid);
+                Users user = userMgr.GetUserByUid(uid);
                 if (user != null)
                 {
                     lblCreateTime.Visible = true;

@@ -152,8 +152,7 @@ namespace RMSSSWeb.SleepUserManager
                         TbDrink.Visible = true;
                         lblD_DrinkDo.Text = D_DrinkDo;
                         lblD_DrinkTime.Text = HttpUtility.HtmlEncode(model.D_DrinkTime);
-                        var temp1 = model.D_DrinkNow;
-                        var D_DrinkNow = temp1.Split(',');
+                        var D_DrinkNow = model.D_DrinkNow.Split(',');
                         lblD_DrinkNow.Text = HttpUtility.HtmlEncode(D_DrinkNow[0]);
                         if (D_DrinkNow[0].Equals("B"))
                         {
@@ -180,8 +179,7 @@ namespace RMSSSWeb.SleepUserManager
                         TbSmoke.Visible = true;
                         lblS_SmokeDo.Text = S_SmokeDo;
                         lblS_SmokeTime.Text = HttpUtility.HtmlEncode(model.S_SmokeTime);
-                        var temp2 = model.S_SmokeNow;
-                        var S_SmokeNow = temp2.Split(',');
+                        var S_SmokeNow = model.S_SmokeNow.Split(',');
                         lblS_SmokeNow.Text = HttpUtility.HtmlEncode(S_SmokeNow[0]);
                         if (S_SmokeNow[0].Equals("B"))
                         {
